@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// Drives forward along its own facing and turns toward target2 near target, then back toward
+/// target near target2.
+/// </summary>
+public class MoveObject : MonoBehaviour {
+
+    public Transform target;
+	public float speed;
+    public Transform target2;
+  
+
+
+    /// <summary>
+    /// This flag is static, so every MoveObject instance shares it.
+    /// </summary>
+    static byte target1 = 0;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        int stopdistance1 = 5;
+        // This local hides the public speed field, so the value set in the Inspector is never used
+        // here.
+        int speed = 3;
+
+        if (Vector3.Distance(transform.position, target.transform.position) >= stopdistance1 && target1 == 0)
+        {
+            transform.LookAt(target);
+        }
+
+        transform.position += transform.forward * speed * Time.deltaTime;
+
+        // Setting the flag to 1 before the check means the test below only depends on the
+        // distance.
+        target1 = 1;
+        if (Vector3.Distance(transform.position, target.transform.position) <= stopdistance1 && target1 == 1)
+        {
+            transform.LookAt(target2);
+
+            transform.position += transform.forward * speed * Time.deltaTime;
+            target1 = 0;
+        }
+        if (Vector3.Distance(transform.position, target2.transform.position) <= stopdistance1)
+        {
+            transform.LookAt(target);
+
+            transform.position += transform.forward * speed * Time.deltaTime;
+            target1 = 1;
+        }
+
+	
+	}
+}

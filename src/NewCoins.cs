@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class NewCoins : MonoBehaviour {
+	public Transform target_one;
+	private float distance;
+	public GameObject Objectman;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		distance = Vector3.Distance(transform.position, target_one.position);
+		// This runs every frame while within 15 units, so one new copy is spawned per frame, 60
+		// units ahead along this object's forward.
+		if (distance < 15) {
+			Instantiate (Objectman, transform.position + transform.forward * 60 , transform.rotation);
+		}		
+	}
+}
