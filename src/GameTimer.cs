@@ -77,6 +77,8 @@ public class GameTimer : MonoBehaviour {
 	void Start ()
 	{
 		print (PlayerPrefs.GetInt ("gl"));
+		gamelevel = PlayerPrefs.GetInt ("gl");
+		dollar_count = 0;
 		isGameEnd = false;
 		isGamefailed = false;
 		GameSucced = false;

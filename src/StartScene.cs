@@ -23,10 +23,10 @@ public class StartScene : MonoBehaviour {
 		if(i==1)
 		{
 			// The SoundOn and SoundOff keys are always written as a pair, one 1 and one 0.
-			PlayerPrefs.SetInt("SoundOn", 1);
-			PlayerPrefs.SetInt("SoundOff", 0);
-			SoundON.SetActive(true);
-			SoundOff.SetActive(false);
+			PlayerPrefs.SetInt("SoundOn", 0);
+			PlayerPrefs.SetInt("SoundOff", 1);
+			SoundON.SetActive(false);
+			SoundOff.SetActive(true);
 			i=2;
 		}
 	}

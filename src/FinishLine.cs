@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Sits on the Finish object and ends the race for the car that comes through it: CarPlayer ends
+/// the race, and each other car that arrives first takes the next place.
+/// </summary>
+public class FinishLine : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// A new race or a replay starts with no places taken.
+		GameTimer.isFirst = false;
+		GameTimer.issecond = false;
+		GameTimer.isThird = false;
+	}
+
+	void OnTriggerEnter(Collider other) {
+		if (other.name == "CarPlayer")
+		{
+			GameTimer.isGameEnd = true;
+		}
+		else if (GameTimer.isGameEnd == false)
+		{
+			if (GameTimer.isFirst == false)
+			{
+				GameTimer.isFirst = true;
+			}
+			else if (GameTimer.issecond == false)
+			{
+				GameTimer.issecond = true;
+			}
+			else
+			{
+				GameTimer.isThird = true;
+			}
+		}
+	}
+}
