@@ -28,12 +28,13 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Starts the engine afresh (empty PlayerPrefs, sound on) and loads scene 0.
+	/// Starts the engine afresh (empty PlayerPrefs, sound on, time running) and loads scene 0.
 	/// </summary>
 	public static string Start()
 	{
 		PlayerPrefs.values.Clear();
 		AudioListener.pause = false;
+		Time.timeScale = 1;
 		Engine.quit = false;
 		Engine.loading = null;
 		Engine.scenes = Scenes.All();

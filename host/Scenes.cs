@@ -127,6 +127,7 @@ static class Scenes
 		timer.s2 = s2.gameObject;
 		MoveObject s3 = Opponent("s3", -60).AddComponent<MoveObject>();
 		s3.transform.position.x = 40;
+		s3.speed = 3;
 		s3.target = Place(new GameObject("MT1"), 30, -60).transform;
 		s3.target2 = Place(new GameObject("MT2"), 90, -60).transform;
 		s3.transform.LookAt(s3.target);

@@ -6,14 +6,6 @@ using UnityEngine;
 /// </summary>
 public class FinishLine : MonoBehaviour {
 
-	// Use this for initialization
-	void Start () {
-		// A new race or a replay starts with no places taken.
-		GameTimer.isFirst = false;
-		GameTimer.issecond = false;
-		GameTimer.isThird = false;
-	}
-
 	void OnTriggerEnter(Collider other) {
 		if (other.name == "CarPlayer")
 		{

@@ -81,6 +81,9 @@ public class GameTimer : MonoBehaviour {
 		dollar_count = 0;
 		isGameEnd = false;
 		isGamefailed = false;
+		isFirst = false;
+		issecond = false;
+		isThird = false;
 		GameSucced = false;
 		GamePause = false;
 		HZInterstitialAd.fetch();
@@ -114,8 +117,8 @@ public class GameTimer : MonoBehaviour {
 	void Update()
 	{
 		if (nowboost) {
-			speedBost.SetActive(true);
-			boost_effect.SetActive(true);
+			speedBost?.SetActive(true);
+			boost_effect?.SetActive(true);
 		}
 		if (playGame == false) 
 		{
@@ -153,8 +156,8 @@ public class GameTimer : MonoBehaviour {
 		if (Application.loadedLevelName == "dessertScene") {
 			if(nowboost == true)
 			{
-				speedBost.SetActive(true);
-				boost_effect.SetActive(true);
+				speedBost?.SetActive(true);
+				boost_effect?.SetActive(true);
 			}
 			else
 			{
@@ -537,6 +540,7 @@ public class GameTimer : MonoBehaviour {
 		issecond=false;
 		isThird=false;
 		GamePause=true;
+		Time.timeScale = 0;
 	}
 	public void GameResume()
 	{
@@ -556,14 +560,14 @@ public class GameTimer : MonoBehaviour {
 	/// <summary>
 	/// Moves obj by tweenValue along one axis over 0.6 s with a spring ease. It starts after
 	/// waitDelayCoroutine seconds plus tweenDelayTime. An axis other than XAxis or YAxis does
-	/// nothing.
+	/// nothing. An XAxis move ignores Time.timeScale, so the paused panel still slides in.
 	/// </summary>
 	private IEnumerator  TweenCall(string XorY,RectTransform obj,float tweenValue,float tweenDelayTime,float waitDelayCoroutine){
 
 		yield return new WaitForSeconds(waitDelayCoroutine); 
 
 		if(XorY.Equals("XAxis")){
-			LeanTween.moveX( obj , obj.anchoredPosition3D.x + tweenValue , 0.6f).setEase(LeanTweenType.easeSpring).setDelay(tweenDelayTime);  
+			LeanTween.moveX( obj , obj.anchoredPosition3D.x + tweenValue , 0.6f).setEase(LeanTweenType.easeSpring).setDelay(tweenDelayTime).setIgnoreTimeScale(true);  
 		}
 		else if(XorY.Equals("YAxis")){
 			LeanTween.moveY( obj , obj.anchoredPosition3D.y + tweenValue , 0.6f).setEase(LeanTweenType.easeSpring).setDelay(tweenDelayTime); 

@@ -38,9 +38,9 @@ public class LoadingBar : MonoBehaviour
 	/// only logs the name.
 	/// </summary>
 	public void Levels(int LevelToLoad){
-		loadingLevel = true;
 		if(Application.loadedLevelName=="Game Levels")
 		{
+			loadingLevel = true;
 			async = Application.LoadLevelAsync("dessertScene");
 		}
 		else

@@ -13,9 +13,9 @@ public class MoveObject : MonoBehaviour {
 
 
     /// <summary>
-    /// This flag is static, so every MoveObject instance shares it.
+    /// 0 until the first Update turns toward target, then 1; each instance has its own.
     /// </summary>
-    static byte target1 = 0;
+    byte target1 = 0;
 
 	// Use this for initialization
 	void Start () {
@@ -25,9 +25,6 @@ public class MoveObject : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         int stopdistance1 = 5;
-        // This local hides the public speed field, so the value set in the Inspector is never used
-        // here.
-        int speed = 3;
 
         if (Vector3.Distance(transform.position, target.transform.position) >= stopdistance1 && target1 == 0)
         {
@@ -44,7 +41,7 @@ public class MoveObject : MonoBehaviour {
             transform.LookAt(target2);
 
             transform.position += transform.forward * speed * Time.deltaTime;
-            target1 = 0;
+            target1 = 1;
         }
         if (Vector3.Distance(transform.position, target2.transform.position) <= stopdistance1)
         {

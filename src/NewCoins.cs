@@ -12,10 +12,11 @@ public class NewCoins : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		distance = Vector3.Distance(transform.position, target_one.position);
-		// This runs every frame while within 15 units, so one new copy is spawned per frame, 60
-		// units ahead along this object's forward.
+		// The first frame within 15 units spawns one copy, 60 units ahead along this object's
+		// forward, and then this script stops.
 		if (distance < 15) {
 			Instantiate (Objectman, transform.position + transform.forward * 60 , transform.rotation);
+			enabled = false;
 		}		
 	}
 }

@@ -20,10 +20,9 @@ public class ShowMsg : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Plays the sound on every frame while within 3 units, so the clip restarts each frame
-		// rather than playing once.
+		// Plays the sound while within 3 units, starting it again only once it has played through.
 		distance = Vector3.Distance(transform.position, target_one.position);
-		if (distance < 3)
+		if (distance < 3 && !audioSource.isPlaying)
 		{
 			audioSource.clip = score_sound;
 			audioSource.Play();

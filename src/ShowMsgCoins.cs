@@ -26,8 +26,8 @@ public class ShowMsgCoins : MonoBehaviour {
 		totalCoins = GameObject.FindGameObjectsWithTag ("coin1");
 		
 		distance = Vector3.Distance(transform.position, target_one.position);
-		// Inside 3 units the clip restarts every frame, as in ShowMsg.
-		if (distance < 3)
+		// Inside 3 units the clip plays through before it starts again, as in ShowMsg.
+		if (distance < 3 && !audioSource.isPlaying)
 		{
 			audioSource.clip = score_sound;
 			audioSource.Play();

@@ -33,7 +33,7 @@ public class StartScene : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(Input.GetKeyDown (KeyCode.Escape))
+		if(Input.GetKeyDown (KeyCode.Escape) && !exit)
 		{
 			StartApp.StartAppWrapper.showAd();
 			StartApp.StartAppWrapper.loadAd();

@@ -1,5 +1,6 @@
 // Stand-in for the LeanTween tween library: moveX and moveY move a RectTransform's anchored
-// position through the engine's frames, after the delay; the ease is taken and left out.
+// position through the engine's frames, after the delay, in scaled time unless told to ignore
+// the time scale; the ease is taken and left out.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -14,6 +15,7 @@ public class LTDescr
 	internal float time;
 	internal float delay;
 	internal float passed;
+	internal bool ignoreTimeScale;
 
 	public LTDescr setEase(LeanTweenType ease)
 	{
@@ -23,6 +25,12 @@ public class LTDescr
 	public LTDescr setDelay(float delay)
 	{
 		this.delay = delay;
+		return this;
+	}
+
+	public LTDescr setIgnoreTimeScale(bool ignore)
+	{
+		ignoreTimeScale = ignore;
 		return this;
 	}
 }
@@ -55,7 +63,8 @@ public static class LeanTween
 	{
 		foreach (LTDescr tween in tweens.ToArray())
 		{
-			tween.delay -= Time.deltaTime;
+			float delta = tween.ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
+			tween.delay -= delta;
 			if (tween.delay > 0)
 			{
 				continue;
@@ -64,7 +73,7 @@ public static class LeanTween
 			{
 				tween.from = tween.alongY ? tween.rect.anchoredPosition3D.y : tween.rect.anchoredPosition3D.x;
 			}
-			tween.passed += Time.deltaTime;
+			tween.passed += delta;
 			float value = tween.from + (tween.to - tween.from) * Mathf.Clamp01(tween.passed / tween.time);
 			if (tween.alongY)
 			{

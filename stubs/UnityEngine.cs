@@ -306,6 +306,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime;
+		public static float unscaledDeltaTime;
 		public static float timeScale = 1;
 	}
 
@@ -407,14 +408,22 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
+		/// <summary>
+		/// A blank clip lasts one second.
+		/// </summary>
+		internal float length = 1;
 	}
 
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
+		float ends;
+
+		public bool isPlaying => Engine.time < ends;
 
 		public void Play()
 		{
+			ends = Engine.time + clip.length;
 			PlayOneShot(clip);
 		}
 
@@ -567,7 +576,7 @@ namespace UnityEngine
 		static List<Routine> routines = new List<Routine>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 		static int frame;
-		static float time;
+		internal static float time;
 
 		internal static int IndexOf(string name) => scenes.FindIndex(s => s.name == name);
 
@@ -629,6 +638,7 @@ namespace UnityEngine
 		/// </summary>
 		internal static void Frame(float step)
 		{
+			Time.unscaledDeltaTime = step;
 			Time.deltaTime = step * Time.timeScale;
 			time += Time.deltaTime;
 			frame++;

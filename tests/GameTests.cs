@@ -75,6 +75,7 @@ public class GameTests
 		Assert.True(!Shown("SoundON") && Shown("SoundOff"));
 
 		Assert.Contains("StartApp: showAd", Type("key Escape", "wait 1.5"));
+		Assert.DoesNotContain("StartApp: showAd", Type("key Escape", "wait 1.5"));
 		Assert.Equal((805f, 0f), (X("mainpannel"), X("existPannel")));
 		Type("click No", "wait 1.5");
 		Assert.Equal((0f, -830f), (X("mainpannel"), X("existPannel")));
@@ -149,16 +150,14 @@ public class GameTests
 	{
 		Race("Dessert", 1);
 		Host.Run("click Play");
-		Assert.Contains("play coin", Host.Run("drive Coin1"));
+		Assert.Contains("play coin\n", Host.Run("drive Coin1"));
 		Assert.Equal(1, GameTimer.dollar_count);
 		Assert.False(Shown("Coin1"));
 		Assert.NotEqual(1, Host.Find("Coin2").transform.rotation.w);
 
 		Host.Run("drive Spawner");
-		GameObject[] copies = Engine.objects.Where(o => o.name == "SpawnCoin(Clone)").ToArray();
-		Assert.NotEmpty(copies);
-		Assert.All(copies, copy => Assert.Equal(70, copy.transform.position.z));
-		Assert.Contains("play sign", Host.Run("drive Sign"));
+		Assert.Equal(70, Assert.Single(Engine.objects, o => o.name == "SpawnCoin(Clone)").transform.position.z);
+		Assert.Contains("play sign\n", Host.Run("drive Sign"));
 		int spawned = Engine.objects.Count;
 		Host.Run("wait 1");
 		Assert.Equal(spawned, Engine.objects.Count);
@@ -214,7 +213,11 @@ public class GameTests
 
 		Assert.Contains("Unity Ads: Advertisement.Show", Type("click Pause", "wait 1.5"));
 		Assert.Equal(0, X("PausedPannel"));
+		Vector3 parked = Host.Find("s1").transform.position;
+		Host.Run("wait 1");
+		Assert.Equal(parked, Host.Find("s1").transform.position);
 		Type("click Resume", "wait 1.5");
+		Assert.NotEqual(parked, Host.Find("s1").transform.position);
 		Assert.Equal(-830, X("PausedPannel"));
 		Host.Run("click Menu");
 		Assert.Equal("GameStartScene", Application.loadedLevelName);
@@ -239,20 +242,18 @@ public class GameTests
 
 		Race("Dessert", 4);
 		Host.Run("click Play");
-		bool turned = false;
 		for (int waypoint = 1; waypoint <= 4; waypoint++)
 		{
 			while (Distance("s2", "SWP" + waypoint) > 1)
 			{
 				Host.Run("wait 0.05");
-				Transform car = Host.Find("s3").transform;
-				turned |= Vector3.Dot(car.forward, (Host.Find("MT2").transform.position - car.position).normalized) > 0.99f;
 			}
 		}
-		Assert.True(turned);
 		float away = Distance("s2", "SWP1");
 		Host.Run("wait 0.5");
 		Assert.True(Distance("s2", "SWP1") < away - 3);
+		Host.Run("wait 5");
+		Assert.True(Distance("s3", "MT2") < 10);
 	}
 
 	[Fact]
