@@ -97,11 +97,11 @@ public class GameTimer : MonoBehaviour {
 		nowboost = false;
 		target=GameObject.FindWithTag("Player").transform;
 		gamesound = 0;
-		clip_one = (AudioClip)Resources.Load("Sounds/buttonsound", typeof(AudioClip)) as AudioClip;
-		clip_four = (AudioClip)Resources.Load("Sounds/one", typeof(AudioClip)) as AudioClip;
-		clip_two = (AudioClip)Resources.Load("Sounds/two", typeof(AudioClip)) as AudioClip;
-		clip_three = (AudioClip)Resources.Load("Sounds/three", typeof(AudioClip)) as AudioClip;
-		clip_go = (AudioClip)Resources.Load("Sounds/go", typeof(AudioClip)) as AudioClip;
+		clip_one = (AudioClip)Resources.Load("Sounds/buttonsound", typeof(AudioClip));
+		clip_four = (AudioClip)Resources.Load("Sounds/one", typeof(AudioClip));
+		clip_two = (AudioClip)Resources.Load("Sounds/two", typeof(AudioClip));
+		clip_three = (AudioClip)Resources.Load("Sounds/three", typeof(AudioClip));
+		clip_go = (AudioClip)Resources.Load("Sounds/go", typeof(AudioClip));
 
 	}
 	void Awake()

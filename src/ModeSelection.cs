@@ -19,7 +19,7 @@ public class ModeSelection : MonoBehaviour
 	void Start () 
 	{
 		gamesound = 0;
-		clip_one = (AudioClip)Resources.Load("Sounds/buttonsound", typeof(AudioClip)) as AudioClip;
+		clip_one = (AudioClip)Resources.Load("Sounds/buttonsound", typeof(AudioClip));
 	}
 
 	// Update is called once per frame
