@@ -343,7 +343,6 @@ public class GameTimer : MonoBehaviour {
 			}
 			if(playAdd==false)
 			{
-				gamelevel=gamelevel;
 				// pannelcounter is shared by both outcomes, so only the first result panel to
 				// appear slides in.
 				if(pannelcounter<1)
@@ -364,7 +363,6 @@ public class GameTimer : MonoBehaviour {
 					StartCoroutine(TweenCall("XAxis",FailedPannel,830f,0.8f,0f));
 					pannelcounter++;
 				}
-				gamelevel=gamelevel;
 			}
 			if(adcount<1)
 			{
@@ -457,7 +455,6 @@ public class GameTimer : MonoBehaviour {
 			gamesound=0;
 		}
 		isGameEnd = false;
-		ModeSelection.GameMode=ModeSelection.GameMode;
 		playGame = true;
 		Application.LoadLevel(Application.loadedLevel);
 		isLevelComplete=true;
@@ -482,12 +479,10 @@ public class GameTimer : MonoBehaviour {
 		{
 			StartCoroutine (TweenCall ("XAxis", PausedPannel, -830f, 0.8f, 0f));
 		}
-		gamelevel=gamelevel;
 		GameSucced=false;
 		playAdd=false;
 		isGamefailed=false;
 		GamePause=false;
-		ModeSelection.GameMode=ModeSelection.GameMode;
 		dollar_count=0;
 		if(gamesound<1)
 		{
@@ -505,13 +500,11 @@ public class GameTimer : MonoBehaviour {
 	}
 	public void Menu()
 	{
-		ModeSelection.GameMode=ModeSelection.GameMode;
 		Application.LoadLevel("GameStartScene");
 		Time.timeScale = 1;
 	}
 	public void levels()
 	{
-		ModeSelection.GameMode=ModeSelection.GameMode;
 		Application.LoadLevel("Game Levels");
 		Time.timeScale = 1;
 	}
