@@ -37,11 +37,11 @@ public class GameTimer : MonoBehaviour {
 	public static bool playGame=true;
 	private bool GamePause=false;
 	private bool isLevelComplete;
-	private AudioClip clip_one;
+	private AudioClip clip_button;
 	private AudioClip clip_two;
 	private AudioClip clip_three;
 	private AudioClip clip_go;
-	private AudioClip clip_four;
+	private AudioClip clip_one;
 	private int count1;
 	private int count2;
 	private int count3;
@@ -97,8 +97,8 @@ public class GameTimer : MonoBehaviour {
 		nowboost = false;
 		target=GameObject.FindWithTag("Player").transform;
 		gamesound = 0;
-		clip_one = (AudioClip)Resources.Load("Sounds/buttonsound", typeof(AudioClip));
-		clip_four = (AudioClip)Resources.Load("Sounds/one", typeof(AudioClip));
+		clip_button = (AudioClip)Resources.Load("Sounds/buttonsound", typeof(AudioClip));
+		clip_one = (AudioClip)Resources.Load("Sounds/one", typeof(AudioClip));
 		clip_two = (AudioClip)Resources.Load("Sounds/two", typeof(AudioClip));
 		clip_three = (AudioClip)Resources.Load("Sounds/three", typeof(AudioClip));
 		clip_go = (AudioClip)Resources.Load("Sounds/go", typeof(AudioClip));
@@ -446,7 +446,7 @@ public class GameTimer : MonoBehaviour {
 		// gamesound is set back to 0 straight after this, so the click sound plays on every call.
 		if(gamesound<1)
 		{
-			ad.PlayOneShot(clip_one);
+			ad.PlayOneShot(clip_button);
 			gamesound++;
 		}
 		playAdd=false;
@@ -486,7 +486,7 @@ public class GameTimer : MonoBehaviour {
 		dollar_count=0;
 		if(gamesound<1)
 		{
-			ad.PlayOneShot(clip_one);
+			ad.PlayOneShot(clip_button);
 			gamesound++;
 		}
 		if(gamesound>0)
@@ -541,7 +541,7 @@ public class GameTimer : MonoBehaviour {
 		StartCoroutine(TweenCall("XAxis",PausedPannel,-830f,0.8f,0f));
 		if(gamesound<1)
 		{
-			ad.PlayOneShot(clip_one);
+			ad.PlayOneShot(clip_button);
 			gamesound++;
 		}
 		if(gamesound>0)

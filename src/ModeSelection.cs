@@ -8,7 +8,7 @@ public class ModeSelection : MonoBehaviour
 	/// keeps its value across scene loads.
 	/// </summary>
 	public static int GameMode = 0;
-	private AudioClip clip_one;
+	private AudioClip clip_button;
 
 	public AudioSource ad;
 	public int gamesound;
@@ -19,7 +19,7 @@ public class ModeSelection : MonoBehaviour
 	void Start () 
 	{
 		gamesound = 0;
-		clip_one = (AudioClip)Resources.Load("Sounds/buttonsound", typeof(AudioClip));
+		clip_button = (AudioClip)Resources.Load("Sounds/buttonsound", typeof(AudioClip));
 	}
 
 	// Update is called once per frame
