@@ -15,7 +15,7 @@ public class MoveObject : MonoBehaviour {
     /// <summary>
     /// 0 until the first Update turns toward target, then 1; each instance has its own.
     /// </summary>
-    byte target1 = 0;
+    byte turnedToTarget = 0;
 
 	// Use this for initialization
 	void Start () {
@@ -24,9 +24,9 @@ public class MoveObject : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        int stopdistance1 = 5;
+        int stopDistance = 5;
 
-        if (Vector3.Distance(transform.position, target.transform.position) >= stopdistance1 && target1 == 0)
+        if (Vector3.Distance(transform.position, target.transform.position) >= stopDistance && turnedToTarget == 0)
         {
             transform.LookAt(target);
         }
@@ -35,20 +35,20 @@ public class MoveObject : MonoBehaviour {
 
         // Setting the flag to 1 before the check means the test below only depends on the
         // distance.
-        target1 = 1;
-        if (Vector3.Distance(transform.position, target.transform.position) <= stopdistance1 && target1 == 1)
+        turnedToTarget = 1;
+        if (Vector3.Distance(transform.position, target.transform.position) <= stopDistance && turnedToTarget == 1)
         {
             transform.LookAt(target2);
 
             transform.position += transform.forward * speed * Time.deltaTime;
-            target1 = 1;
+            turnedToTarget = 1;
         }
-        if (Vector3.Distance(transform.position, target2.transform.position) <= stopdistance1)
+        if (Vector3.Distance(transform.position, target2.transform.position) <= stopDistance)
         {
             transform.LookAt(target);
 
             transform.position += transform.forward * speed * Time.deltaTime;
-            target1 = 1;
+            turnedToTarget = 1;
         }
 
 	
