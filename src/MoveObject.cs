@@ -41,7 +41,6 @@ public class MoveObject : MonoBehaviour {
             transform.LookAt(target2);
 
             transform.position += transform.forward * speed * Time.deltaTime;
-            turnedToTarget = 1;
         }
         if (Vector3.Distance(transform.position, target2.transform.position) <= stopDistance)
         {
